@@ -141,6 +141,7 @@ namespace ZalvoVia
         public void SetTargetImgFile(string filePath)
         {
             clearTargetImgPtnList();
+            clearSrcImgCache();
             clearMosaicImg();
 
             _targetImgFile = filePath;
@@ -461,7 +462,7 @@ namespace ZalvoVia
             ImageAttributes ia = new ImageAttributes();
             ia.SetColorMatrix(cm);
 
-            setProgress(20, null);
+            setProgress(0.2, null);
 
             // Color or Image
             Bitmap _mergeSrc = null;
@@ -478,11 +479,11 @@ namespace ZalvoVia
                 trimedImg.Dispose();
             }
 
-            setProgress(60, null);
+            setProgress(0.6, null);
 
             g.DrawImage(_mergeSrc, new Rectangle(0,0,_mosaicImg.Width, _mosaicImg.Height), 0, 0, _mergeSrc.Width, _mergeSrc.Height, GraphicsUnit.Pixel, ia);
 
-            setProgress(100, null);
+            setProgress(1.0, null);
 
 
             _mergeSrc.Dispose();
