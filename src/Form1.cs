@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace ZalvoVia
@@ -22,9 +25,14 @@ namespace ZalvoVia
         private string _licenseUser = "";
         private string _licenseKey = "";
 
+        private MosaicCreater _mosaicCreater = new MosaicCreater();
+
         public Form1()
         {
             InitializeComponent();
+
+            mergeTypeComboBox.SelectedIndex = (int)MosaicCreater.MergeType.None;
+            outputSizeUpDown.Maximum = _mosaicCreater.GetMaxMosaicImgSize();
 
             // 保存済みのライセンス（1行目: ユーザーID, 2行目: ライセンスキー）
             if (File.Exists(_licenseFile))
@@ -89,6 +97,106 @@ namespace ZalvoVia
         private void licenseMenuItem_Click(object sender, EventArgs e)
         {
             showLicenseInputDialog(false);
+        }
+
+        //---------------------------------------------------------------
+        // モザイク
+        //---------------------------------------------------------------
+        // モザイクがあればモザイク、なければグリッド付きのターゲット画像を表示
+        private void updatePreview()
+        {
+            Bitmap mosaicImg = _mosaicCreater.GetMosaicImage();
+            previewPictureBox.Image = (mosaicImg != null) ? mosaicImg : _mosaicCreater.GetTargetImgWithGrid();
+
+            Size cellNum = _mosaicCreater.GetRealCellNum();
+            cellNumLabel.Text = $"{cellNum.Width} x {cellNum.Height}";
+            srcNumLabel.Text = $"素材画像: {_mosaicCreater.GetSrcImgNum()} 枚";
+        }
+
+        private void targetButton_Click(object sender, EventArgs e)
+        {
+            if (openTargetFileDialog.ShowDialog(this) != DialogResult.OK) return;
+
+            _mosaicCreater.SetTargetImgFile(openTargetFileDialog.FileName);
+            updatePreview();
+        }
+
+        private void cellNumUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            _mosaicCreater.SetCellNum((int)cellNumUpDown.Value);
+            updatePreview();
+        }
+
+        private void srcButton_Click(object sender, EventArgs e)
+        {
+            if (openSrcFileDialog.ShowDialog(this) != DialogResult.OK) return;
+
+            _mosaicCreater.SetSrcImg(openSrcFileDialog.FileNames);
+            updatePreview();
+        }
+
+        private void addSrcButton_Click(object sender, EventArgs e)
+        {
+            if (openSrcFileDialog.ShowDialog(this) != DialogResult.OK) return;
+
+            _mosaicCreater.AddSrcImg(openSrcFileDialog.FileNames);
+            updatePreview();
+        }
+
+        // モザイク作成前は設定のみ、作成後は作り直さずにマージし直す
+        private void merge_Changed(object sender, EventArgs e)
+        {
+            MosaicCreater.MergeType type = (MosaicCreater.MergeType)mergeTypeComboBox.SelectedIndex;
+            if (_mosaicCreater.GetMosaicImage() == null)
+            {
+                _mosaicCreater.SetMerge(type, mergeLevelTrackBar.Value);
+            }
+            else
+            {
+                _mosaicCreater.UpdateMerge(type, mergeLevelTrackBar.Value);
+                updatePreview();
+            }
+        }
+
+        private async void createButton_Click(object sender, EventArgs e)
+        {
+            settingPanel.Enabled = false;
+            // 作成中に破棄されるモザイク画像は表示しない
+            previewPictureBox.Image = _mosaicCreater.GetTargetImgWithGrid();
+            timer1.Start();
+
+            await Task.Run(() => _mosaicCreater.CreateMosaic());
+
+            timer1.Stop();
+            timer1_Tick(null, null);
+            settingPanel.Enabled = true;
+            updatePreview();
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            double rate = 0;
+            string msg = "";
+            _mosaicCreater.GetProgress(ref rate, ref msg);
+
+            progressBar1.Value = (int)(rate * progressBar1.Maximum);
+            statusLabel.Text = msg;
+        }
+
+        private void saveButton_Click(object sender, EventArgs e)
+        {
+            if (_mosaicCreater.GetMosaicImage() == null) return;
+            if (saveFileDialog1.ShowDialog(this) != DialogResult.OK) return;
+
+            ImageFormat format = ImageFormat.Png;
+            string ext = Path.GetExtension(saveFileDialog1.FileName).ToLower();
+            if (ext == ".jpg") format = ImageFormat.Jpeg;
+            if (ext == ".bmp") format = ImageFormat.Bmp;
+
+            using (Bitmap img = _mosaicCreater.GetResizedMosaicImage(_mosaicCreater.GetFitSize((int)outputSizeUpDown.Value)))
+            {
+                img.Save(saveFileDialog1.FileName, format);
+            }
         }
     }
 }
