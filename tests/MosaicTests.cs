@@ -35,9 +35,9 @@ namespace ZalvoVia.Tests
             return path;
         }
 
-        private string[] images(Color color, int count)
+        private string[] images(Color left, Color right, int count)
         {
-            return Enumerable.Range(0, count).Select(i => image(color, color, 40, 40)).ToArray();
+            return Enumerable.Range(0, count).Select(i => image(left, right, 40, 40)).ToArray();
         }
 
         // 左半分が赤、右半分が青のターゲット（500x250 に縮小され、セル数 2 で 4x2 のグリッド）
@@ -69,7 +69,7 @@ namespace ZalvoVia.Tests
         [Fact]
         public void CreatedMosaicFollowsTheTargetHalves()
         {
-            var creater = halfRedHalfBlue(images(Color.Red, 4).Concat(images(Color.Blue, 4)).ToArray());
+            var creater = halfRedHalfBlue(images(Color.Red, Color.Red, 4).Concat(images(Color.Blue, Color.Blue, 4)).ToArray());
 
             creater.CreateMosaic();
 
@@ -80,7 +80,7 @@ namespace ZalvoVia.Tests
         public void CreateWithoutTargetOrSourcesDoesNothing()
         {
             var creater = new MosaicCreater();
-            creater.SetSrcImg(images(Color.Red, 1));
+            creater.SetSrcImg(images(Color.Red, Color.Red, 1));
             creater.CreateMosaic();
             Assert.Null(creater.GetMosaicImage());
 
@@ -111,7 +111,7 @@ namespace ZalvoVia.Tests
         [Fact]
         public void MergeBlendsTheTargetAndKeepsProgressWithinOne()
         {
-            var creater = halfRedHalfBlue(images(Color.Green, 8));
+            var creater = halfRedHalfBlue(images(Color.Green, Color.Green, 8));
             creater.SetMerge(MosaicCreater.MergeType.Color, 100);
             creater.CreateMosaic();
             Assert.Equal("RRBBRRBB", cellColors(creater.GetMosaicImage(), 4, 2));
@@ -131,19 +131,17 @@ namespace ZalvoVia.Tests
         [Fact]
         public void SourcesCanBeAddedAfterAMosaicAndAfterANewTarget()
         {
-            // 左半分が黒、右半分が白の素材画像
-            Func<string[]> blackWhite = () => Enumerable.Range(0, 3).Select(i => image(Color.Black, Color.White, 40, 40)).ToArray();
             var creater = new MosaicCreater();
             creater.SetTargetImgFile(image(Color.Gray, Color.Gray, 2000, 1500));
-            creater.SetSrcImg(blackWhite());
+            creater.SetSrcImg(images(Color.Black, Color.White, 3));
             creater.CreateMosaic();
 
-            creater.AddSrcImg(blackWhite());
+            creater.AddSrcImg(images(Color.Black, Color.White, 3));
             Assert.Equal(6, creater.GetSrcImgNum());
 
             // 形の違うターゲット: 500x250、20x10 のグリッドで、セルは 200 ピクセル
             creater.SetTargetImgFile(image(Color.Gray, Color.Gray, 1000, 500));
-            creater.AddSrcImg(blackWhite());
+            creater.AddSrcImg(images(Color.Black, Color.White, 3));
             creater.CreateMosaic();
 
             Bitmap mosaic = creater.GetMosaicImage();
@@ -158,7 +156,7 @@ namespace ZalvoVia.Tests
         {
             var creater = new MosaicCreater();
             creater.SetTargetImgFile(image(Color.Gray, Color.Gray, 2000, 1500));
-            creater.SetSrcImg(images(Color.Red, 2));
+            creater.SetSrcImg(images(Color.Red, Color.Red, 2));
             creater.CreateMosaic();
 
             // 13x10 のグリッドに長辺 1000 で収まる最大の整数倍
