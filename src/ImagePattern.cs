@@ -10,12 +10,14 @@ namespace ZalvoVia
         public string _filePath;    // 素材画像のファイル（ターゲットのセルでは null）
         Color[,] _colors = new Color[PtnSize, PtnSize];
 
-        // 素材画像ファイル全体を PtnSize x PtnSize に縮小したパターン
+        // 素材画像ファイル全体を PtnSize x PtnSize に縮小したパターン（読めないファイルは黒）
         public ImagePattern(string filePath)
         {
             _filePath = filePath;
 
-            using (Bitmap img = MosaicCreater.CreateBitmap(filePath))
+            Bitmap img = MosaicCreater.CreateBitmap(filePath);
+            if (img == null) return;
+            using (img)
             using (Bitmap small = new Bitmap(img, PtnSize, PtnSize))
             {
                 readColors(small, 0, 0);

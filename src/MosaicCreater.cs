@@ -81,7 +81,7 @@ namespace ZalvoVia
                 lsrFile = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 // Copying into a new Bitmap detaches the image from the stream so the file can be
                 // closed. Any exception, not only a missing file, gives null.
-                bReader = new Bitmap(Image.FromStream(lsrFile));
+                using (Image img = Image.FromStream(lsrFile)) bReader = new Bitmap(img);
             }catch(Exception){
                 // ファイルが存在しない場合は null
                 bReader = null;
@@ -150,6 +150,7 @@ namespace ZalvoVia
             Bitmap img1 = MosaicCreater.CreateBitmap(filePath);
             // Width 500, with the height kept in proportion; 2000x1500 becomes 500x375. An
             // unreadable file leaves _targetImg null, and CreateMosaic then does nothing.
+            if (_targetImg != null) _targetImg.Dispose();
             _targetImg = resizeImage(img1, 500, 0, InterpolationMode.HighQualityBicubic);
             if (img1 != null) img1.Dispose();
         }
@@ -178,7 +179,7 @@ namespace ZalvoVia
             for (int x = 0; x <= width; x++){
                 Point p1 = new Point(trimLeft + cellSize * x, trimTop + 0);
                 Point p2 = new Point(trimLeft + cellSize * x, trimTop + height * cellSize);
-                gDstImg.DrawLine(new Pen(Color.Black), p1, p2);
+                gDstImg.DrawLine(Pens.Black, p1, p2);
             }
 
             // 横線
@@ -186,7 +187,7 @@ namespace ZalvoVia
             {
                 Point p1 = new Point(trimLeft + cellSize * 0, trimTop + cellSize * y);
                 Point p2 = new Point(trimLeft + cellSize * width, trimTop + cellSize * y);
-                gDstImg.DrawLine(new Pen(Color.Black), p1, p2);
+                gDstImg.DrawLine(Pens.Black, p1, p2);
             }
 
             gDstImg.Dispose();
@@ -303,15 +304,15 @@ namespace ZalvoVia
             setProgress(0.0, "ソース画像を読み込み中...");
             for (int i = 0; i < _srcImgPtnList1.Count; i++){
                 string filePath = _srcImgPtnList1[i]._filePath;
+                if (_srcImgCache.ContainsKey(filePath)) continue;   // 同じファイルは1枚だけキャッシュ
 
                 Bitmap srcImg = MosaicCreater.CreateBitmap(filePath);
                 Bitmap resizedImg = resizeImage(srcImg, cellSize, cellSize, InterpolationMode.HighQualityBicubic);
 
-                // Keys are file paths; a path already present makes Dictionary.Add throw
-                // ArgumentException.
+                // Keys are file paths. An unreadable file is stored as null and its cells stay empty.
                 _srcImgCache.Add(filePath, resizedImg);
 
-                srcImg.Dispose();
+                if (srcImg != null) srcImg.Dispose();
 
 
                 // 奇麗な進捗バーが表示されるように奇跡的な計算頑張った
@@ -339,13 +340,14 @@ namespace ZalvoVia
             setProgress(0.0, "ソース画像を読み込み中...");
             for (int i = 0; i < imgFiles.Length; i++){
                 string filePath = imgFiles[i];
+                if (_srcImgCache.ContainsKey(filePath)) continue;   // 同じファイルは1枚だけキャッシュ
 
                 Bitmap srcImg = MosaicCreater.CreateBitmap(filePath);
                 Bitmap resizedImg = resizeImage(srcImg, cellSize, cellSize, InterpolationMode.HighQualityBicubic);
 
                 _srcImgCache.Add(filePath, resizedImg);
 
-                srcImg.Dispose();
+                if (srcImg != null) srcImg.Dispose();
 
 
                 // 奇麗な進捗バーが表示されるように奇跡的な計算頑張った
@@ -367,7 +369,7 @@ namespace ZalvoVia
             if (_srcImgCache == null) return;
 
             foreach(Bitmap img in _srcImgCache.Values){
-                img.Dispose();
+                if (img != null) img.Dispose();
             }
             _srcImgCache.Clear();
             _srcImgCache = null;
@@ -414,7 +416,7 @@ namespace ZalvoVia
                     Bitmap imgSrc = _srcImgCache[imgPath]; // 素材画像はキャッシュから取ってくる
 
                     // 素材画像を貼り付ける
-                    gMosaicImgRaw.DrawImage(imgSrc, j * cellSize, k * cellSize);
+                    if (imgSrc != null) gMosaicImgRaw.DrawImage(imgSrc, j * cellSize, k * cellSize);
                 }
 
                 // 進捗状況
@@ -723,8 +725,8 @@ namespace ZalvoVia
 
 
         /// <summary>
-        /// Files are cached before patterns are added, so a path already in the cache throws before
-        /// the pattern list changes.
+        /// Files are cached before patterns are added; a path already in the cache shares its cached
+        /// image.
         /// </summary>
         public void AddSrcImg(string[] imgFiles)
         {

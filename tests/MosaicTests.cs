@@ -152,6 +152,27 @@ namespace ZalvoVia.Tests
         }
 
         [Fact]
+        public void UnreadableAndRepeatedSourcesLeaveTheMosaicBeingMade()
+        {
+            string red = image(Color.Red, Color.Red, 40, 40);
+            string broken = image(Color.Blue, Color.Blue, 40, 40);
+            var creater = halfRedHalfBlue(new[] { red, broken });
+            creater.AddSrcImg(new[] { red });
+
+            // 選んだ後で読めなくなった素材、同じ素材の2回目
+            File.WriteAllText(broken, "");
+            creater.CreateMosaic();
+            Assert.NotNull(creater.GetMosaicImage());
+
+            // キャッシュがある状態で読めない素材と同じ素材を追加し、キャッシュを作り直す
+            creater.AddSrcImg(new[] { broken, red });
+            Assert.Equal(5, creater.GetSrcImgNum());
+            creater.SetCellNum(1);
+            creater.CreateMosaic();
+            Assert.NotNull(creater.GetMosaicImage());
+        }
+
+        [Fact]
         public void SavedMosaicHasTheFitSize()
         {
             var creater = new MosaicCreater();
