@@ -54,7 +54,7 @@ namespace ZalvoVia
         ImagePattern[,] _targetImgPtn; // 解析済みのターゲット画像
         int[,] _mosaicImgIdx;   // モザイクのソース画像のインデックス
 
-        List<ImagePattern> _srcImgPtnList1 = new List<ImagePattern>(); // 解析済みのソース画像
+        List<ImagePattern> _srcImgPtnList = new List<ImagePattern>(); // 解析済みのソース画像
         IDictionary<String, Bitmap> _srcImgCache; // モザイク生成に使用するため、ソース画像を生成モードに事前にリサイズしてキャッシュしておく
 
         int _cellNum = 10;   // 横幅のセルの個数
@@ -74,22 +74,22 @@ namespace ZalvoVia
         // ビットマップファイルのロード
         public static Bitmap CreateBitmap(string filename)
         {
-            Bitmap bReader = null;
+            Bitmap bitmap = null;
 
-            FileStream lsrFile = null;
+            FileStream fileStream = null;
             try{
-                lsrFile = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 // Copying into a new Bitmap detaches the image from the stream so the file can be
                 // closed. Any exception, not only a missing file, gives null.
-                using (Image img = Image.FromStream(lsrFile)) bReader = new Bitmap(img);
+                using (Image img = Image.FromStream(fileStream)) bitmap = new Bitmap(img);
             }catch(Exception){
                 // ファイルが存在しない場合は null
-                bReader = null;
+                bitmap = null;
             }finally{
-                if(lsrFile != null) lsrFile.Close();
+                if(fileStream != null) fileStream.Close();
             }
 
-            return bReader;
+            return bitmap;
         }
 
 
@@ -147,12 +147,12 @@ namespace ZalvoVia
             _targetImgFile = filePath;
 
             // 表示用に縮小して保持
-            Bitmap img1 = MosaicCreater.CreateBitmap(filePath);
+            Bitmap orgImg = MosaicCreater.CreateBitmap(filePath);
             // Width 500, with the height kept in proportion; 2000x1500 becomes 500x375. An
             // unreadable file leaves _targetImg null, and CreateMosaic then does nothing.
             if (_targetImg != null) _targetImg.Dispose();
-            _targetImg = resizeImage(img1, 500, 0, InterpolationMode.HighQualityBicubic);
-            if (img1 != null) img1.Dispose();
+            _targetImg = resizeImage(orgImg, 500, 0, InterpolationMode.HighQualityBicubic);
+            if (orgImg != null) orgImg.Dispose();
         }
 
         public Bitmap GetTargetImgWithGrid()
@@ -228,7 +228,7 @@ namespace ZalvoVia
                 return;
             }
 
-            if(_srcImgPtnList1.Count==0){
+            if(_srcImgPtnList.Count==0){
                 return;
             }
 
@@ -302,8 +302,8 @@ namespace ZalvoVia
 
             // 素材画像を事前リサイズ
             setProgress(0.0, "ソース画像を読み込み中...");
-            for (int i = 0; i < _srcImgPtnList1.Count; i++){
-                string filePath = _srcImgPtnList1[i]._filePath;
+            for (int i = 0; i < _srcImgPtnList.Count; i++){
+                string filePath = _srcImgPtnList[i]._filePath;
                 if (_srcImgCache.ContainsKey(filePath)) continue;   // 同じファイルは1枚だけキャッシュ
 
                 Bitmap srcImg = MosaicCreater.CreateBitmap(filePath);
@@ -316,10 +316,10 @@ namespace ZalvoVia
 
 
                 // 奇麗な進捗バーが表示されるように奇跡的な計算頑張った
-                int n = _srcImgPtnList1.Count / 100 + 1;
+                int n = _srcImgPtnList.Count / 100 + 1;
                 if (i % n == 0)
                 {
-                    double nowRate = (1.0 * (i + 1)) / _srcImgPtnList1.Count;
+                    double nowRate = (1.0 * (i + 1)) / _srcImgPtnList.Count;
                     setProgress(nowRate);
                 }
             }
@@ -329,7 +329,7 @@ namespace ZalvoVia
         private void addSrcImgCache(string[] imgFiles)
         {
             // Without a cache nothing is stored here; createMosaicRawImage later builds the whole
-            // cache from _srcImgPtnList1, which then includes these files.
+            // cache from _srcImgPtnList, which then includes these files.
             if (_srcImgCache == null) return;
 
             int imgWidth = _targetImgPtn.GetLength(0);
@@ -412,7 +412,7 @@ namespace ZalvoVia
                 for (int k = 0; k < imgHeight; k++)
                 {
                     // 貼り付ける素材画像を選択する
-                    string imgPath = _srcImgPtnList1[_mosaicImgIdx[j, k]]._filePath;
+                    string imgPath = _srcImgPtnList[_mosaicImgIdx[j, k]]._filePath;
                     Bitmap imgSrc = _srcImgCache[imgPath]; // 素材画像はキャッシュから取ってくる
 
                     // 素材画像を貼り付ける
@@ -467,28 +467,28 @@ namespace ZalvoVia
             setProgress(0.2, null);
 
             // Color or Image
-            Bitmap _mergeSrc = null;
+            Bitmap mergeSrc = null;
 
             if (_mergeType == MergeType.Color)
             {
                 // ターゲット画像セルの平均カラーで塗りつぶす
-                _mergeSrc = resizeImage(_targetCellImg, _mosaicImg.Width, _mosaicImg.Height, InterpolationMode.NearestNeighbor);
+                mergeSrc = resizeImage(_targetCellImg, _mosaicImg.Width, _mosaicImg.Height, InterpolationMode.NearestNeighbor);
             }
             else{
                 // ターゲット画像をトリミングして塗りつぶす
                 Bitmap trimedImg = trimImage(_targetImg, _targetTrimRect);
-                _mergeSrc = resizeImage(trimedImg, _mosaicImg.Width, _mosaicImg.Height, InterpolationMode.HighQualityBicubic);
+                mergeSrc = resizeImage(trimedImg, _mosaicImg.Width, _mosaicImg.Height, InterpolationMode.HighQualityBicubic);
                 trimedImg.Dispose();
             }
 
             setProgress(0.6, null);
 
-            g.DrawImage(_mergeSrc, new Rectangle(0,0,_mosaicImg.Width, _mosaicImg.Height), 0, 0, _mergeSrc.Width, _mergeSrc.Height, GraphicsUnit.Pixel, ia);
+            g.DrawImage(mergeSrc, new Rectangle(0,0,_mosaicImg.Width, _mosaicImg.Height), 0, 0, mergeSrc.Width, mergeSrc.Height, GraphicsUnit.Pixel, ia);
 
             setProgress(1.0, null);
 
 
-            _mergeSrc.Dispose();
+            mergeSrc.Dispose();
 
             g.Dispose();
         }
@@ -595,10 +595,10 @@ namespace ZalvoVia
                     double minDist = Double.MaxValue;
                     int minIdx = 0;
 
-                    for (int l = 0; l < _srcImgPtnList1.Count; l++)
+                    for (int l = 0; l < _srcImgPtnList.Count; l++)
                     {
                         // 距離の計算式は取りあえず2条で
-                        double dist = _targetImgPtn[j, k].dist2(_srcImgPtnList1[l]);
+                        double dist = _targetImgPtn[j, k].dist2(_srcImgPtnList[l]);
                         if (dist < minDist)
                         {
                             minDist = dist;
@@ -614,13 +614,13 @@ namespace ZalvoVia
 
         private List<KeyValuePair<int, ImagePattern>> createTmpSrcImgPtnList()
         {
-            // Key keeps the index into _srcImgPtnList1, so _mosaicImgIdx stays valid after entries
+            // Key keeps the index into _srcImgPtnList, so _mosaicImgIdx stays valid after entries
             // are removed from this copy.
             List<KeyValuePair<int, ImagePattern>> dst = new List<KeyValuePair<int,ImagePattern>>();
 
-            for (int l = 0; l < _srcImgPtnList1.Count; l++)
+            for (int l = 0; l < _srcImgPtnList.Count; l++)
             {
-                dst.Add(new KeyValuePair<int,ImagePattern>(l, _srcImgPtnList1[l]));
+                dst.Add(new KeyValuePair<int,ImagePattern>(l, _srcImgPtnList[l]));
             }
 
             return dst;
@@ -638,17 +638,17 @@ namespace ZalvoVia
                 }
             }
 
-            System.Collections.Generic.List<Point> dstPoints2 = new List<Point>();
+            System.Collections.Generic.List<Point> shuffledPoints = new List<Point>();
             // A time-seeded Random, so the same inputs can give a different layout on each run.
-            Random dist = new Random();
+            Random random = new Random();
             while (dstPoints.Count > 0)
             {
-                int idx = dist.Next(dstPoints.Count);
-                dstPoints2.Add(dstPoints[idx]);
+                int idx = random.Next(dstPoints.Count);
+                shuffledPoints.Add(dstPoints[idx]);
                 dstPoints.Remove(dstPoints[idx]);
             }
 
-            return dstPoints2;
+            return shuffledPoints;
         }
 
 
@@ -716,10 +716,10 @@ namespace ZalvoVia
         public void SetSrcImg(string[] imgFiles){
             clearSrcImgCache();
 
-            _srcImgPtnList1.Clear();
+            _srcImgPtnList.Clear();
             for (int i = 0; i < imgFiles.Length; i++)
             {
-                _srcImgPtnList1.Add(new ImagePattern(imgFiles[i]));
+                _srcImgPtnList.Add(new ImagePattern(imgFiles[i]));
             }
         }
 
@@ -735,13 +735,13 @@ namespace ZalvoVia
 
             for (int i = 0; i < imgFiles.Length; i++)
             {
-                _srcImgPtnList1.Add(new ImagePattern(imgFiles[i]));
+                _srcImgPtnList.Add(new ImagePattern(imgFiles[i]));
             }
         }
 
 
         public int GetSrcImgNum(){
-            return _srcImgPtnList1.Count;
+            return _srcImgPtnList.Count;
         }
 
 
