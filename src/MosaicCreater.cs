@@ -627,9 +627,9 @@ namespace ZalvoVia
         }
 
 
-        private System.Collections.Generic.List<Point> getRandomSortedPoints(int width, int height)
+        private List<Point> getRandomSortedPoints(int width, int height)
         {
-            System.Collections.Generic.List<Point> dstPoints = new List<Point>();
+            List<Point> dstPoints = new List<Point>();
             for (int x = 0; x < width; x++)
             {
                 for (int y = 0; y < height; y++)
@@ -638,7 +638,7 @@ namespace ZalvoVia
                 }
             }
 
-            System.Collections.Generic.List<Point> shuffledPoints = new List<Point>();
+            List<Point> shuffledPoints = new List<Point>();
             // A time-seeded Random, so the same inputs can give a different layout on each run.
             Random random = new Random();
             while (dstPoints.Count > 0)
@@ -659,7 +659,7 @@ namespace ZalvoVia
             int height = _targetImgPtn.GetLength(1);
 
             // ソース画像のコピー
-            System.Collections.Generic.List<KeyValuePair<int, ImagePattern>> cpySrcPtnList = createTmpSrcImgPtnList();
+            List<KeyValuePair<int, ImagePattern>> cpySrcPtnList = createTmpSrcImgPtnList();
             if(cpySrcPtnList.Count==0){
                 return;
             }
@@ -667,7 +667,7 @@ namespace ZalvoVia
             setProgress(0, "モザイクをマッチング中...");
             // Cells are visited in random order because each pick removes the best match from the
             // pool; a fixed scan would give the best matches to one corner.
-            System.Collections.Generic.List<Point> points = getRandomSortedPoints(width, height);
+            List<Point> points = getRandomSortedPoints(width, height);
             for(int idx=0; idx<points.Count; idx++)
             {
                 int i = points[idx].X;
