@@ -59,11 +59,11 @@ namespace ZalvoVia
             try
             {
                 WebClient wc = new WebClient();
-                Stream backupStream = wc.OpenRead(Form1._licenseBannerLinkUrl);
-                Bitmap backupBitmap = new Bitmap(backupStream);
-                backupStream.Close();
+                Stream bannerStream = wc.OpenRead(Form1._licenseBannerLinkUrl);
+                Bitmap bannerBitmap = new Bitmap(bannerStream);
+                bannerStream.Close();
 
-                licenseBannerPanel.BackgroundImage = backupBitmap;
+                licenseBannerPanel.BackgroundImage = bannerBitmap;
             }
             catch (Exception)
             {
